@@ -1,0 +1,4 @@
+(ns clj1.core)
+
+(defn -main [& args]
+	(apply println "Hello," args))
