@@ -9,7 +9,7 @@ namespace clj1 {
 		/// throws.
 		/// </summary>
 		static core() {
-			((clojure.lang.IFn)(clojure.lang.RT.var("clojure.core", "load"))).invoke("/clj1/core");
+			clojure.lang.RT.var("clojure.core", "load").invoke("/clj1/core");
 		}
 	
 		private static readonly clojure.lang.Var ToString__var = clojure.lang.Var.internPrivate("clj1.core", "-ToString");
